@@ -154,6 +154,22 @@ return Result;
 		public TSettingsObject()
 		{
 		}
+		/// <summary>
+		/// The class reference for TSettingsObject and its descendants.
+		/// </summary>
+		public class MetaTSettingsObject: Borland.Delphi.__na21253d601aa31a4612b438b
+		{
+			public MetaTSettingsObject(System.Type AClass): base(AClass)
+			{
+			}
+			/// <summary>
+			/// Lets callers pass typeof(TheirSettingsClass) wherever a class reference is taken.
+			/// </summary>
+			public static implicit operator MetaTSettingsObject(System.Type AClass)
+			{
+				return new MetaTSettingsObject(AClass);
+			}
+		}
 	}
 	[Borland.Delphi.TClassRefAttribute(typeof(TSettingsObject))]public  class TSettingsObjectClass: Borland.Delphi.TAliasTypeBase
 	{
@@ -223,6 +239,15 @@ return Result;
 		}
 		public TSettingsSectionHandler()
 		{
+		}
+		/// <summary>
+		/// The class reference for TSettingsSectionHandler and its descendants.
+		/// </summary>
+		public class MetaTSettingsSectionHandler: Borland.Delphi.__na21253d601aa31a4612b438b
+		{
+			public MetaTSettingsSectionHandler(System.Type AClass): base(AClass)
+			{
+			}
 		}
 	}
 	[Borland.Delphi.TUnitName("Commons.Settings")]public  partial class TUserSettings
@@ -655,7 +680,20 @@ return Result;
 		{
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Commons.Units.Settings).TypeHandle);
 		}
+		/// <summary>
+		/// The class reference for TUserSettings and its descendants.
+		/// </summary>
+		public class MetaTUserSettings: Borland.Delphi.__na21253d601aa31a4612b438b
+		{
+			public MetaTUserSettings(System.Type AClass): base(AClass)
+			{
+			}
+		}
 	}
+	/// <summary>
+	/// The classes below are distinct ConfigurationException subtypes, so that callers can catch
+	/// each settings failure separately. Each one only forwards the base constructors unchanged.
+	/// </summary>
 	[Borland.Delphi.TUnitName("Commons.Settings")]public  class EConfigurationSection: System.Configuration.ConfigurationException
 	{
 		static EConfigurationSection()
@@ -665,11 +703,22 @@ return Result;
 		public EConfigurationSection() { }
 		public EConfigurationSection(string message) : base(message) { }
 		public EConfigurationSection(string message, System.Exception inner) : base(message, inner) { }
+		/// <summary>
+		/// This overload and the other node-taking overloads attach the offending XML node, so the
+		/// base exception can report where in the file the error is.
+		/// </summary>
 		public EConfigurationSection(string message, System.Xml.XmlNode node) : base(message, node) { }
 		public EConfigurationSection(string message, System.Exception inner, System.Xml.XmlNode node) : base(message, inner, node) { }
+		/// <summary>
+		/// This overload and the other filename overloads take the file name and line number
+		/// directly, for errors raised without a parsed node.
+		/// </summary>
 		public EConfigurationSection(string message, string filename, int line) : base(message, filename, line) { }
 		public EConfigurationSection(string message, System.Exception inner, string filename, int line) : base(message, inner, filename, line) { }
 	}
+	/// <summary>
+	/// Used for failures while resolving the assembly that holds a section handler.
+	/// </summary>
 	[Borland.Delphi.TUnitName("Commons.Settings")]public  class EConfigurationSectionHandlerAssembly: System.Configuration.ConfigurationException
 	{
 		static EConfigurationSectionHandlerAssembly()
@@ -684,6 +733,9 @@ return Result;
 		public EConfigurationSectionHandlerAssembly(string message, string filename, int line) : base(message, filename, line) { }
 		public EConfigurationSectionHandlerAssembly(string message, System.Exception inner, string filename, int line) : base(message, inner, filename, line) { }
 	}
+	/// <summary>
+	/// Used for failures raised by a section handler itself.
+	/// </summary>
 	[Borland.Delphi.TUnitName("Commons.Settings")]public  class EConfigurationSectionHandler: System.Configuration.ConfigurationException
 	{
 		static EConfigurationSectionHandler()
@@ -698,6 +750,9 @@ return Result;
 		public EConfigurationSectionHandler(string message, string filename, int line) : base(message, filename, line) { }
 		public EConfigurationSectionHandler(string message, System.Exception inner, string filename, int line) : base(message, inner, filename, line) { }
 	}
+	/// <summary>
+	/// Used when a handler type does not provide the expected interface.
+	/// </summary>
 	[Borland.Delphi.TUnitName("Commons.Settings")]public  class EConfigurationSectionHandlerInterface: System.Configuration.ConfigurationException
 	{
 		static EConfigurationSectionHandlerInterface()
@@ -712,6 +767,9 @@ return Result;
 		public EConfigurationSectionHandlerInterface(string message, string filename, int line) : base(message, filename, line) { }
 		public EConfigurationSectionHandlerInterface(string message, System.Exception inner, string filename, int line) : base(message, inner, filename, line) { }
 	}
+	/// <summary>
+	/// Used when settings are accessed before anything has been loaded.
+	/// </summary>
 	[Borland.Delphi.TUnitName("Commons.Settings")]public  class EConfigurationNotLoaded: System.Configuration.ConfigurationException
 	{
 		static EConfigurationNotLoaded()
@@ -726,6 +784,9 @@ return Result;
 		public EConfigurationNotLoaded(string message, string filename, int line) : base(message, filename, line) { }
 		public EConfigurationNotLoaded(string message, System.Exception inner, string filename, int line) : base(message, inner, filename, line) { }
 	}
+	/// <summary>
+	/// Used for a missing or unusable settings file name.
+	/// </summary>
 	[Borland.Delphi.TUnitName("Commons.Settings")]public  class EConfigurationFileName: System.Configuration.ConfigurationException
 	{
 		static EConfigurationFileName()
@@ -739,5 +800,15 @@ return Result;
 		public EConfigurationFileName(string message, System.Exception inner, System.Xml.XmlNode node) : base(message, inner, node) { }
 		public EConfigurationFileName(string message, string filename, int line) : base(message, filename, line) { }
 		public EConfigurationFileName(string message, System.Exception inner, string filename, int line) : base(message, inner, filename, line) { }
+	}
+}
+namespace Commons.Units
+{
+	/// <summary>
+	/// The unit class of Commons.Settings, whose class constructor each class of the unit runs
+	/// first. The unit has no initialization of its own.
+	/// </summary>
+	public  class Settings
+	{
 	}
 }
