@@ -160,6 +160,10 @@ namespace IDEPlugin
             MenuItemDynamicEnabled.Checked = Options.DynamicEnabledDefault;
             MenuItemCheck = MainMenuService.AddMenuItem("DynamicErrorInsightItem", OTAMenuItemLocation.Child,
                       "DynamicErrorInsightCheckItem", "&Check", (ImageList.Images[0] as System.Drawing.Bitmap).GetHbitmap());
+            if (Options.ItemCheckShortcut != Keys.None)
+            {
+                MenuItemCheck.Shortcut = KeysToShortCut(Options.ItemCheckShortcut);
+            }
 
         ShutdownWizard = new TShutdownWizard();
             

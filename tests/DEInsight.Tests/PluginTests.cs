@@ -50,6 +50,7 @@ namespace DEInsight.Tests
 			Assert.Equal("ProjectCompileItem", Submenu.Target);
 			Assert.Equal(new[] { Dynamic, Check }, BorlandIDE.MainMenu.Items.Where(Each => Each.Target == "DynamicErrorInsightItem"));
 			Assert.Equal(OTAMenuItemLocation.Child, Check.Location);
+			Assert.Equal(ShippedShortcut, Check.Shortcut);
 			Assert.True(Dynamic.Checked);
 			Assert.False(Check.Checked);
 		}
@@ -112,6 +113,7 @@ namespace DEInsight.Tests
 			Register(true);
 			var Wizard = BorlandIDE.Wizards.Wizards.Values.Single();
 			var CheckItem = Check;
+			CheckItem.Shortcut = 0;
 			BorlandIDE.Wizards.Shutdown();
 			Assert.Null(BorlandIDE.MainMenu.Item("DynamicErrorInsightItem"));
 			Assert.Null(Dynamic);
