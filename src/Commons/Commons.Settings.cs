@@ -543,8 +543,9 @@ return Result;
 				System.Xml.XmlNodeList _sectionlist;
 				object FAppSettingsTemp;
 				var _section = FXmlDoc.SelectSingleNode("/configuration/appSettings");
-				// When the file has no appSettings element, the collection from any earlier load
-				// stays in place.
+				// When the file has no appSettings element, AppSettings is null, as before any load;
+				// nothing from an earlier file stays in place.
+				FAppSettings = null;
 				if (_section != null)
 				{
 					System.Configuration.IConfigurationSectionHandler _handler = new System.Configuration.NameValueSectionHandler();
