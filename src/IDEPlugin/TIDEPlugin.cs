@@ -272,29 +272,29 @@ namespace IDEPlugin
 	    /// <summary>
 	    /// Converts a WinForms Keys value into the IDE's menu shortcut encoding. Modifier flags are
 	    /// moved to different bits and the key code keeps its low 16 bits. For example, Ctrl+F9 is
-	    /// 131072 | 120, which becomes 16384 | 120 = 16504.
+	    /// Keys.Control | Keys.F9, which becomes 16384 | 120 = 16504.
 	    /// </summary>
 	    private static int KeysToShortCut(System.Windows.Forms.Keys ShortCut)
 	    {
 		    int result = 0;
-		    // 131072 is Keys.Control and maps to 16384 in the shortcut encoding.
-		    if ((131072 & (int)(ShortCut)) != 0)
+		    // Keys.Control maps to 16384 in the shortcut encoding.
+		    if ((ShortCut & Keys.Control) != 0)
 		    {
 			    result |= 16384;
 		    }
-		    // 65536 is Keys.Shift and maps to 8192.
-		    if ((65536 & (int)(ShortCut)) != 0)
+		    // Keys.Shift maps to 8192.
+		    if ((ShortCut & Keys.Shift) != 0)
 		    {
 			    result |= 8192;
 		    }
-		    // 262144 is Keys.Alt and maps to 32768.
-		    if ((262144 & (int)(ShortCut)) != 0)
+		    // Keys.Alt maps to 32768.
+		    if ((ShortCut & Keys.Alt) != 0)
 		    {
 			    result |= 32768;
 		    }
 		    // Clears the WinForms modifier bits so that only the key code is added to the result.
-		    ShortCut &= (System.Windows.Forms.Keys)(65535);
-		    result |= (int)(System.Convert.ToInt32(ShortCut));
+		    ShortCut &= Keys.KeyCode;
+		    result |= (int)ShortCut;
 		    return result;
 	    }
     }
