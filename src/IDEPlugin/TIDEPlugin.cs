@@ -88,8 +88,7 @@ namespace IDEPlugin
                if ((MenuItemDynamicEnabled.Checked) && (MenuItemCheck.Checked))
                 {
                     MenuItemCheck.Checked = false;
-                    IOTAEnvironmentOptions EnvOptions = OTAService.EnvironmentOptions;
-                    EnvOptions.SetOptionValue("EditorOptionsErrorInsight", false);
+                    OTAService.EnvironmentOptions.SetOptionValue("EditorOptionsErrorInsight", false);
                 }
             }
         }
@@ -104,8 +103,7 @@ namespace IDEPlugin
             // The menu check is the source of truth here. The option is written from it rather
             // than read back from the IDE.
             MenuItemCheck.Checked = !MenuItemCheck.Checked;
-            IOTAEnvironmentOptions EnvOptions = OTAService.EnvironmentOptions;
-            EnvOptions.SetOptionValue("EditorOptionsErrorInsight", MenuItemCheck.Checked);
+            OTAService.EnvironmentOptions.SetOptionValue("EditorOptionsErrorInsight", MenuItemCheck.Checked);
         }
 
         /// <summary>
@@ -117,18 +115,15 @@ namespace IDEPlugin
         {
             if (MenuItemDynamicEnabled.Checked)
             {
-                IOTAEnvironmentOptions EnvOptions;
                 if ((MenuItemCheck.Checked) && Args.Succeeded)
                 {
                     MenuItemCheck.Checked = false;
-                    EnvOptions = OTAService.EnvironmentOptions;
-                    EnvOptions.SetOptionValue("EditorOptionsErrorInsight", false);
+                    OTAService.EnvironmentOptions.SetOptionValue("EditorOptionsErrorInsight", false);
                 }
                 else if (!Args.IsCodeInsight && !MenuItemCheck.Checked && !Args.Succeeded)
                 {
                     MenuItemCheck.Checked = true;
-                    EnvOptions = OTAService.EnvironmentOptions;
-                    EnvOptions.SetOptionValue("EditorOptionsErrorInsight", true);
+                    OTAService.EnvironmentOptions.SetOptionValue("EditorOptionsErrorInsight", true);
                 }
             }
         }
@@ -171,10 +166,9 @@ namespace IDEPlugin
             OTAService = (IOTAService)BorlandIDE.GetService(typeof(IOTAService));
             OTAService.AfterCompile += new Borland.Studio.ToolsAPI.AfterCompileHandler(OnAfterCompile);
 
-            IOTAEnvironmentOptions EnvOptions = OTAService.EnvironmentOptions;
             // Starts the Check item from the IDE's current ErrorInsight setting, so the menu
             // matches the editor when the add-in loads.
-            MenuItemCheck.Checked = (bool)EnvOptions.GetOptionValue("EditorOptionsErrorInsight");
+            MenuItemCheck.Checked = (bool)OTAService.EnvironmentOptions.GetOptionValue("EditorOptionsErrorInsight");
 
             OTAService.FileNotification += new Borland.Studio.ToolsAPI.FileNotificationHandler(FileNotificationHandler);
 
@@ -202,8 +196,7 @@ namespace IDEPlugin
             {
                 get
                 {
-                    string result = "TIDEPlugin.DEInsight.TShutdownWizard";
-                    return result;
+                    return "TIDEPlugin.DEInsight.TShutdownWizard";
                 }
             }
 
@@ -211,8 +204,7 @@ namespace IDEPlugin
             {
                 get
                 {
-                    string result = "IDEPlugin DEInsight ShutdownWizard";
-                    return result;
+                    return "IDEPlugin DEInsight ShutdownWizard";
                 }
             }
 
