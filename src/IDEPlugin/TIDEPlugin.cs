@@ -190,7 +190,7 @@ namespace IDEPlugin
 
             private EventHandler FIDEShutdown;
 
-            protected internal bool Disposed_;
+            protected internal bool Disposed;
 
             public string IDString
             {
@@ -253,10 +253,10 @@ namespace IDEPlugin
             /// </summary>
             public virtual void Dispose()
             {
-                if (!Disposed_)
+                if (!Disposed)
                 {
                     Service.RemoveWizard(WizardIndex);
-                    Disposed_ = true;
+                    Disposed = true;
                 }
             }
         }
