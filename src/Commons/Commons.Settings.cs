@@ -79,8 +79,7 @@ namespace Commons
 		}
 		[Borland.Delphi.TMethodAttribute(4)]public static object LoadFrom(MetaTSettingsObject Self, System.Xml.XmlDocument Node)
 		{
-			var Result = LoadFrom(Self, (System.Xml.XmlNode)Node);
-return Result;
+			return LoadFrom(Self, (System.Xml.XmlNode)Node);
 		}
 		[Borland.Delphi.TMethodAttribute(4)]public static object LoadFrom(MetaTSettingsObject Self, System.Xml.XmlNode Node)
 		{
@@ -175,8 +174,7 @@ return Result;
 	{
 		public System.Type GetOriginalType()
 		{
-			System.Type Result = typeof(TSettingsObject.MetaTSettingsObject);
-			return Result;
+			return typeof(TSettingsObject.MetaTSettingsObject);
 		}
 	}
 	[Borland.Delphi.TUnitName("Commons.Settings")]public  abstract partial class TSettingsSectionHandler: System.Configuration.IConfigurationSectionHandler
@@ -186,8 +184,7 @@ return Result;
 		{
 			// Builds a settings object of the given class straight from the section node, so the
 			// section's element must match that class's XML root.
-			var Result = TSettingsObject.LoadFrom(SettingsClass, Section);
-return Result;
+			return TSettingsObject.LoadFrom(SettingsClass, Section);
 		}
 		public void Free()
 		{
@@ -307,7 +304,6 @@ return Result;
 			System.Xml.XmlNode _thenode;
 			int _intPos;
 			var _coll = new System.Collections.Specialized.NameValueCollection();
-			object Result;
 			// Child nodes are processed in document order, so a later "remove" or "clear" only
 			// affects keys added above it, and keys added after a "clear" survive.
 			for (_intPos = 0; _intPos <= aNode.ChildNodes.Count - 1; _intPos++)
@@ -336,8 +332,7 @@ return Result;
 					_coll.Clear();
 				}
 			}
-			Result = _coll;
-return Result;
+			return _coll;
 		}
 		protected internal void CreateEmptyXmlDoc()
 		{
@@ -350,40 +345,35 @@ return Result;
 		{
 			get
 			{
-				var Result = FAppSettings;
-				return Result;
+				return FAppSettings;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]public System.Collections.ArrayList AllSections
 		{
 			get
 			{
-				var Result = FAllSections;
-				return Result;
+				return FAllSections;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]public System.Collections.ArrayList ConfigSections
 		{
 			get
 			{
-				var Result = FConfigSections;
-				return Result;
+				return FConfigSections;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]public string FileName
 		{
 			get
 			{
-				var Result = FFileName;
-				return Result;
+				return FFileName;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]public bool Valid
 		{
 			get
 			{
-				var Result = FFileValid;
-				return Result;
+				return FFileValid;
 			}
 		}
 		public string GetValue([System.Runtime.InteropServices.In] string aKeyName, [System.Runtime.InteropServices.In] string aAttrName, [System.Runtime.InteropServices.In] string aDefaultValue)
@@ -453,7 +443,6 @@ return Result;
 			System.Reflection.Assembly _handlerAssembly;
 			object _handler;
 			bool _sectionPresent;
-			object _section;
 			System.Configuration.IConfigurationSectionHandler _configSectionHandler;
 			string _fullsectionname;
 			string _sectionType;
@@ -522,8 +511,7 @@ return Result;
 					Result = _configSectionHandler.Create(null, null, _thenode.Clone());
 				}
 			}
-			_section = Result;
-			return _section;
+			return Result;
 		}
 		public void LoadConfigFile([System.Runtime.InteropServices.In] string aFileName)
 		{
@@ -541,7 +529,6 @@ return Result;
 				FFileValid = true;
 				int _i;
 				System.Xml.XmlNodeList _sectionlist;
-				object FAppSettingsTemp;
 				var _section = FXmlDoc.SelectSingleNode("/configuration/appSettings");
 				// When the file has no appSettings element, AppSettings is null, as before any load;
 				// nothing from an earlier file stays in place.
@@ -549,8 +536,7 @@ return Result;
 				if (_section != null)
 				{
 					System.Configuration.IConfigurationSectionHandler _handler = new System.Configuration.NameValueSectionHandler();
-					FAppSettingsTemp = _handler.Create(null, null, _section.Clone());
-					FAppSettings = (System.Collections.Specialized.NameValueCollection)(FAppSettingsTemp);
+					FAppSettings = (System.Collections.Specialized.NameValueCollection)_handler.Create(null, null, _section.Clone());
 				}
 				FAllSections = new System.Collections.ArrayList();
 				_nodegroup = FXmlDoc.SelectSingleNode("/configuration");
