@@ -112,31 +112,31 @@ namespace Commons
 		}
 		[Borland.Delphi.TMethodAttribute(4)]public static string ClassName(MetaTSettingsObject Self)
 		{
-			return Borland.Delphi.TObjectHelper.ClassName((Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+			return Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 		[Borland.Delphi.TMethodAttribute(4)]public static bool ClassNameIs(MetaTSettingsObject Self, [System.Runtime.InteropServices.In] string Name)
 		{
-			return Borland.Delphi.TObjectHelper.ClassNameIs((Borland.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 		[Borland.Delphi.TMethodAttribute(4)][return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaTSettingsObject Self)
 		{
-			return Borland.Delphi.TObjectHelper.ClassParent((Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 		[Borland.Delphi.TMethodAttribute(4)]public static System.Type ClassInfo(MetaTSettingsObject Self)
 		{
-			return Borland.Delphi.TObjectHelper.ClassInfo((Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 		[Borland.Delphi.TMethodAttribute(4)]public static bool InheritsFrom(MetaTSettingsObject Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
 		{
-			return Borland.Delphi.TObjectHelper.InheritsFrom((Borland.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		[Borland.Delphi.TMethodAttribute(4)]public static System.Reflection.MemberInfo MethodAddress(MetaTSettingsObject Self, [System.Runtime.InteropServices.In] string AName)
 		{
-			return Borland.Delphi.TObjectHelper.MethodAddress((Borland.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+			return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 		[Borland.Delphi.TMethodAttribute(4)]public static string MethodName(MetaTSettingsObject Self, System.Reflection.MemberInfo ACode)
 		{
-			return Borland.Delphi.TObjectHelper.MethodName((Borland.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+			return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 		public object FieldAddress([System.Runtime.InteropServices.In] string AName)
 		{
@@ -196,31 +196,31 @@ namespace Commons
 		}
 		[Borland.Delphi.TMethodAttribute(4)]public static string ClassName(MetaTSettingsSectionHandler Self)
 		{
-			return Borland.Delphi.TObjectHelper.ClassName((Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+			return Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 		[Borland.Delphi.TMethodAttribute(4)]public static bool ClassNameIs(MetaTSettingsSectionHandler Self, [System.Runtime.InteropServices.In] string Name)
 		{
-			return Borland.Delphi.TObjectHelper.ClassNameIs((Borland.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 		[Borland.Delphi.TMethodAttribute(4)][return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaTSettingsSectionHandler Self)
 		{
-			return Borland.Delphi.TObjectHelper.ClassParent((Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 		[Borland.Delphi.TMethodAttribute(4)]public static System.Type ClassInfo(MetaTSettingsSectionHandler Self)
 		{
-			return Borland.Delphi.TObjectHelper.ClassInfo((Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 		[Borland.Delphi.TMethodAttribute(4)]public static bool InheritsFrom(MetaTSettingsSectionHandler Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
 		{
-			return Borland.Delphi.TObjectHelper.InheritsFrom((Borland.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		[Borland.Delphi.TMethodAttribute(4)]public static System.Reflection.MemberInfo MethodAddress(MetaTSettingsSectionHandler Self, [System.Runtime.InteropServices.In] string AName)
 		{
-			return Borland.Delphi.TObjectHelper.MethodAddress((Borland.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+			return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 		[Borland.Delphi.TMethodAttribute(4)]public static string MethodName(MetaTSettingsSectionHandler Self, System.Reflection.MemberInfo ACode)
 		{
-			return Borland.Delphi.TObjectHelper.MethodName((Borland.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+			return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 		public object FieldAddress([System.Runtime.InteropServices.In] string AName)
 		{
@@ -629,31 +629,31 @@ namespace Commons
 		}
 		[Borland.Delphi.TMethodAttribute(4)]public static string ClassName(MetaTUserSettings Self)
 		{
-			return Borland.Delphi.TObjectHelper.ClassName((Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+			return Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 		[Borland.Delphi.TMethodAttribute(4)]public static bool ClassNameIs(MetaTUserSettings Self, [System.Runtime.InteropServices.In] string Name)
 		{
-			return Borland.Delphi.TObjectHelper.ClassNameIs((Borland.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 		[Borland.Delphi.TMethodAttribute(4)][return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaTUserSettings Self)
 		{
-			return Borland.Delphi.TObjectHelper.ClassParent((Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 		[Borland.Delphi.TMethodAttribute(4)]public static System.Type ClassInfo(MetaTUserSettings Self)
 		{
-			return Borland.Delphi.TObjectHelper.ClassInfo((Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 		[Borland.Delphi.TMethodAttribute(4)]public static bool InheritsFrom(MetaTUserSettings Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
 		{
-			return Borland.Delphi.TObjectHelper.InheritsFrom((Borland.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		[Borland.Delphi.TMethodAttribute(4)]public static System.Reflection.MemberInfo MethodAddress(MetaTUserSettings Self, [System.Runtime.InteropServices.In] string AName)
 		{
-			return Borland.Delphi.TObjectHelper.MethodAddress((Borland.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+			return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 		[Borland.Delphi.TMethodAttribute(4)]public static string MethodName(MetaTUserSettings Self, System.Reflection.MemberInfo ACode)
 		{
-			return Borland.Delphi.TObjectHelper.MethodName((Borland.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+			return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 		public object FieldAddress([System.Runtime.InteropServices.In] string AName)
 		{
